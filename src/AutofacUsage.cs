@@ -199,6 +199,7 @@ namespace AutofacDemo
             Type cinferType = baseType.MakeGenericType(typeof(int), typeof(string));
             ICGenericType<int, string> instance = container.Resolve(cinferType) as ICGenericType<int, string>;
             string infor = instance.GetInfor();
+            Trace.WriteLine(infor);
         }
 
         public void RegisterAssembly()
@@ -246,6 +247,7 @@ namespace AutofacDemo
             Type cinferType = baseType.MakeGenericType(typeof(int), typeof(string));
             ICGenericType<int, string> instance = container.Resolve(cinferType) as ICGenericType<int, string>;
             string infor = instance.GetInfor();
+            Trace.WriteLine(infor);
         }
 
         public void RegisterModuleByXML2()
@@ -263,6 +265,7 @@ namespace AutofacDemo
             Type cinferType = baseType.MakeGenericType(typeof(int), typeof(string));
             ICGenericType<int, string> instance = container.Resolve(cinferType) as ICGenericType<int, string>;
             string infor = instance.GetInfor();
+            Trace.WriteLine(infor);
         }
 
         public void PrintInstance(IAnimal instance)

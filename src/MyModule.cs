@@ -6,10 +6,10 @@ namespace AutofacDemo
     {
         protected override void Load(ContainerBuilder builder)
         {
-            // These registrations expose only Cat and Mouse as their own types; no interface
-            // mapping is declared.
-            builder.Register<Cat>(c => new Cat(11) { Name = "Tom" });
-            builder.Register<Mouse>(c => new Mouse(22, "Jim"));
+            // Cat and Mouse are both registered as IAnimal. A single Resolve<IAnimal> returns the
+            // last one registered, which is Mouse.
+            builder.Register<Cat>(c => new Cat(11) { Name = "Tom" }).As<IAnimal>();
+            builder.Register<Mouse>(c => new Mouse(22, "Jim")).As<IAnimal>();
         }
 
     }

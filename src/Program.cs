@@ -22,6 +22,7 @@ namespace AutofacDemo
             test.RegisterTypeIncludeOneParameterConstructor3();
             test.RegisterTypeIncludeTwoParametersConstructor();
             test.RegisterTypeCommon1();
+            test.RegisterTypeCommon2();
             test.RegisterTypeCommon3();
             test.RegisterAssembly();
             test.RegisterModule();
