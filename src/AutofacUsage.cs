@@ -196,8 +196,8 @@ namespace AutofacDemo
             Type baseType = typeof(ICGenericType<,>);
             // The closed type is built at runtime through reflection, which is why the non-generic
             // Resolve(Type) and a cast are used.
-            Type cinferType = baseType.MakeGenericType(typeof(int), typeof(string));
-            ICGenericType<int, string> instance = container.Resolve(cinferType) as ICGenericType<int, string>;
+            Type closedType = baseType.MakeGenericType(typeof(int), typeof(string));
+            ICGenericType<int, string> instance = container.Resolve(closedType) as ICGenericType<int, string>;
             string infor = instance.GetInfor();
             Trace.WriteLine(infor);
         }
@@ -244,8 +244,8 @@ namespace AutofacDemo
             PrintInstance(animal);
 
             Type baseType = typeof(ICGenericType<,>);
-            Type cinferType = baseType.MakeGenericType(typeof(int), typeof(string));
-            ICGenericType<int, string> instance = container.Resolve(cinferType) as ICGenericType<int, string>;
+            Type closedType = baseType.MakeGenericType(typeof(int), typeof(string));
+            ICGenericType<int, string> instance = container.Resolve(closedType) as ICGenericType<int, string>;
             string infor = instance.GetInfor();
             Trace.WriteLine(infor);
         }
@@ -262,8 +262,8 @@ namespace AutofacDemo
             PrintInstance(animal);
 
             Type baseType = typeof(ICGenericType<,>);
-            Type cinferType = baseType.MakeGenericType(typeof(int), typeof(string));
-            ICGenericType<int, string> instance = container.Resolve(cinferType) as ICGenericType<int, string>;
+            Type closedType = baseType.MakeGenericType(typeof(int), typeof(string));
+            ICGenericType<int, string> instance = container.Resolve(closedType) as ICGenericType<int, string>;
             string infor = instance.GetInfor();
             Trace.WriteLine(infor);
         }
